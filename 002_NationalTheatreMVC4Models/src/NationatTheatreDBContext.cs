@@ -1,0 +1,12 @@
+namespace NationalTheatreMVC4.Models{
+    using System.Data.Entity;
+
+    /// <summary>
+    /// With no constructor, Entity Framework picks the connection by this class's name.
+    /// </summary>
+    public class NationatTheatreDBContext : DbContext
+    {
+        public DbSet<Theatre> Theatres { get; set; }
+        public DbSet<Performance> Performances { get; set; }
+    }
+}
