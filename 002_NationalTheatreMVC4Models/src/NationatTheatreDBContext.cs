@@ -1,5 +1,6 @@
 namespace NationalTheatreMVC4.Models{
     using System.Data.Entity;
+    using Theatre = DravaNia.Theatre;
 
     /// <summary>
     /// With no constructor, Entity Framework picks the connection by this class's name.
@@ -7,6 +8,6 @@ namespace NationalTheatreMVC4.Models{
     public class NationatTheatreDBContext : DbContext
     {
         public DbSet<Theatre> Theatres { get; set; }
-        public DbSet<Performance> Performances { get; set; }
+        public DbSet<DravaNia.Performance> Performances { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 namespace NationalTheatreMVC4.Models{
     using System;
+    using Theatre = DravaNia.Theatre;
 
     public class Performance
     {
