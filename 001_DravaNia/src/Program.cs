@@ -16,6 +16,7 @@ namespace DravaNia
 	{
 		static void Main(string[] args)
 		{
+			CreateSampleData();
 			Console.Write("Zadejte nazev predstaveni: ");
 			string q = Console.ReadLine();
    			List<Performance> results = FindPerformanceByName(q);
@@ -38,6 +39,9 @@ namespace DravaNia
         {
             using (NationatTheatreDBContext db = new NationatTheatreDBContext())
             {
+                if (db.Theatres.Any())
+                    return;
+                
                 Theatre t = new Theatre();
                 t.Name = "Mahenovo divadlo";
                 t.Address = "Malinovského nám. 1";
