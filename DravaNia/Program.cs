@@ -29,8 +29,7 @@ namespace DravaNia
             Console.ReadKey();
             
 			Console.WriteLine("Performances count:");
-			int c = CountPerformances("Mahen");
-			Console.WriteLine(c);
+			Console.WriteLine(CountPerformances("Mahen"));
 			Console.ReadKey();
 			
 		}
@@ -81,7 +80,7 @@ namespace DravaNia
    				// The context is disposed when the using block ends, so materialise with ToList
    				// here; returning the deferred query would fail on enumeration. A null or empty
    				// substring yields LIKE-style matching decided by the database provider.
-   				performances = ctx.Performances.Where(a => a.Name.Contains(substr)).ToList();
+   				performances = ctx.Performances.Where(p => p.Name.Contains(substr)).ToList();
         	}
         	return performances;
         }
